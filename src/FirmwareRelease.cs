@@ -35,11 +35,7 @@ namespace Agilent.Analytical.ElviLin
     /// constructor already gives a full set and no component is ever null.
     /// </summary>
     private FirmwareComponent m_Application4557 = new FirmwareComponent("4557 Application (HCV)");
-    /// <summary>
-    /// The type label is spelled "Appliaction" here, but the Application4558 setter uses
-    /// "Application". A null reset therefore gives a different Type string from the initial one.
-    /// </summary>
-    private FirmwareComponent m_Application4558 = new FirmwareComponent("4558 Appliaction (HCV w/ Trap)");
+    private FirmwareComponent m_Application4558 = new FirmwareComponent("4558 Application (HCV w/ Trap)");
     private FirmwareComponent m_barcodeReader = new FirmwareComponent("Barcode Reader");
     private FirmwareComponent m_bootLoader = new FirmwareComponent("Boot Loader");
     private FirmwareComponent m_fpga = new FirmwareComponent("FPGA Configuration");
