@@ -15,7 +15,7 @@ namespace Agilent.Analytical.ElviLin.Tests
 
     //--------------------------------------------------------------------------
     /// <summary>
-    /// Tag, date, checksum and image of component i, in the older object's member order.
+    /// Tag, date, checksum and image of component i.
     /// </summary>
     private static object[] Values(int i)
     {
