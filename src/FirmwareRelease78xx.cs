@@ -348,9 +348,8 @@ namespace Agilent.Analytical.ElviLin
         release.MMONDate, release.MmonChecksum, release.MMONbin, ChecksumSeed);
       // The older format keeps bare "\n" line ends. Each becomes "\r\n" here, and PreviousVersion
       // does not undo it, so a round trip of "a\nb" comes back as "a\r\nb". Text that already
-      // holds "\r\n" gets an extra "\r" ("\r\r\n"). A null releaseNotes throws
-      // NullReferenceException.
-      this.ReleaseNotes = release.releaseNotes.Replace("\n","\r\n") ;
+      // holds "\r\n" keeps it as it is. A null releaseNotes throws NullReferenceException.
+      this.ReleaseNotes = release.releaseNotes.Replace("\r\n","\n").Replace("\n","\r\n") ;
       this.UnicodeTable = new FirmwareComponent("Unicode Translation Table", release.UNITABLEtag,
         release.UnitableDate, release.UniChecksum, release.UNITABLEbin, ChecksumSeed);
     }

@@ -79,6 +79,9 @@ namespace Agilent.Analytical.ElviLin.Tests
         Assert.Equal(release.ChecksumSeed, component.ChecksumSeed);
       }
       Assert.Equal("a\r\nb", release.ReleaseNotes);
+
+      old.releaseNotes = "a\r\nb\nc";
+      Assert.Equal("a\r\nb\r\nc", new FirmwareRelease78xx(old).ReleaseNotes);
     }
   }
 }
