@@ -48,8 +48,7 @@ namespace Agilent.Analytical.ElviLin
           // Parsing first tries the b format and then the bit format. The first one that succeeds
           // sets the checksum as four uppercase hex digits, for example 0x1A2F gives "1A2F". If
           // both fail, the checksum falls back to "0000".
-          b CodeWarriorElfObject = new b(value, m_checksumSeed);
-          m_checksum = CodeWarriorElfObject.CRC.ToString("X4");
+          m_checksum = new b(value, m_checksumSeed).CRC.ToString("X4");
         }
         catch (System.IO.FileNotFoundException)
         {
@@ -60,8 +59,7 @@ namespace Agilent.Analytical.ElviLin
           // bytes and seed.
           try
           {
-            bit fpgaObject = new bit(value, m_checksumSeed);
-            m_checksum = fpgaObject.CRC.ToString("X4");
+            m_checksum = new bit(value, m_checksumSeed).CRC.ToString("X4");
           }
           catch (System.IO.FileNotFoundException)
           {
@@ -237,24 +235,24 @@ namespace Agilent.Analytical.ElviLin
     /// Only the OHANA checksum matters, which is the same for the 7890A and the 7890ALegacy.
     /// However, it could matter for the 7820A, which does not have any value in the application firmware block anyway.
     /// </summary>
-    public static ushort _7890ALegacy { get { return (ushort)0x0000; } }
+    public static ushort _7890ALegacy { get { return 0x0000; } }
 
     /// <summary>
     /// Checksum for 7820A firmware
     /// </summary>
-    public static ushort _7820A { get { return (ushort)0x0000; } }
+    public static ushort _7820A { get { return 0x0000; } }
     /// <summary>
     /// Checksum for 7890A firmware
     /// </summary>
-    public static ushort _7890A { get { return (ushort)0x0000; } }
+    public static ushort _7890A { get { return 0x0000; } }
     /// <summary>
     /// Checksum for 7890B firmware
     /// </summary>
-    public static ushort _7890B { get { return (ushort)0x0101; } }
+    public static ushort _7890B { get { return 0x0101; } }
 
     /// <summary>
     /// Default checksum seed, set to the 7890A value.
     /// </summary>
-    public static ushort Default { get { return (ushort)0x0000; } }
+    public static ushort Default { get { return 0x0000; } }
   }
 }
