@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using CodeWarrior.elf;
-using fpga;
-
 namespace Agilent.Analytical.ElviLin
 {
   /// <summary>
