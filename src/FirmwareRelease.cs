@@ -29,11 +29,9 @@ namespace Agilent.Analytical.ElviLin
   {
     #region Class level variables
     //------------------------------------ 7697 firmware components
+    // Each field starts with a default component using the default seed, so the parameterless
+    // constructor already gives a full set and no component is ever null.
     private FirmwareComponent m_Application4556 = new FirmwareComponent("4556 Application (LCV)");
-    /// <summary>
-    /// Each field starts with a default component using the default seed, so the parameterless
-    /// constructor already gives a full set and no component is ever null.
-    /// </summary>
     private FirmwareComponent m_Application4557 = new FirmwareComponent("4557 Application (HCV)");
     private FirmwareComponent m_Application4558 = new FirmwareComponent("4558 Application (HCV w/ Trap)");
     private FirmwareComponent m_barcodeReader = new FirmwareComponent("Barcode Reader");
